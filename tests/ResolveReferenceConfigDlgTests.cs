@@ -32,7 +32,7 @@ public class ResolveReferenceConfigDlgTests
     }
 
     [Fact]
-    public void RemoveSelectedThenOkKeepsTheOtherTarget()
+    public void RemoveSelectedAndRemoveAllThenOkSaveWhatIsLeft()
     {
         string result = Configure(TwoTargets, dialog =>
         {
@@ -50,6 +50,14 @@ public class ResolveReferenceConfigDlgTests
             Press(dialog, "deleteAllButton");
             Press(dialog, "okButton");
         }));
+
+        // With no row selected, Remove selected removes nothing.
+        Assert.Equal(TwoTargets, Configure(TwoTargets, dialog =>
+        {
+            ((DataGridView)dialog.Controls.Find("targetsGridView", true)[0]).ClearSelection();
+            Press(dialog, "removeItemButton");
+            Press(dialog, "okButton");
+        }));
     }
 
     [Fact]
@@ -60,6 +68,6 @@ public class ResolveReferenceConfigDlgTests
             Press(dialog, "deleteAllButton");
             Press(dialog, "cancelButton");
         });
-        Assert.Same(TwoTargets, result);
+        Assert.Equal(TwoTargets, result);
     }
 }
