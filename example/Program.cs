@@ -60,6 +60,13 @@ internal static class Program
 
         foreach (BuildStep step in Enum.GetValues(typeof(BuildStep)))
         {
+            if (step == BuildStep.BuildReferenceTopics)
+            {
+                // Here the host's build assembler reads sandcastle.config with the targets it holds now.
+                XmlDocument config = new XmlDocument();
+                config.Load(buildProcess.WorkingFolder + "sandcastle.config");
+                buildProcess.ReportProgress("Building reference topics with {0} link target(s)", config.SelectNodes("//component/targets").Count);
+            }
             foreach (IPlugIn plugIn in plugIns)
             {
                 foreach (ExecutionPoint point in plugIn.ExecutionPoints)

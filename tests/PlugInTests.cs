@@ -58,7 +58,10 @@ public class PlugInTests
     public void ActiveTargetsAreAddedToTheComponent()
     {
         BuildProcess build = NewBuild();
-        RunBuild(ResolveReference(build, "<component type='" + ComponentType + "' />"));
+        ResolveReferencePlugIn plugIn = ResolveReference(build, "<component type='" + ComponentType + "' />");
+        RunBuild(plugIn);
+        // The targets must be in place before the build assembler reads the configuration.
+        Assert.All(plugIn.ExecutionPoints, point => Assert.True(point.BuildStep < BuildStep.BuildReferenceTopics));
 
         XmlDocument config = new XmlDocument();
         config.Load(build.WorkingFolder + "sandcastle.config");

@@ -10,6 +10,8 @@ namespace SandcastleBuilder.Utils
     /// </summary>
     public enum BuildStep
     {
+        MergeCustomConfigs,
+        BuildReferenceTopics,
         ExtractingHtmlInformation,
         CreatingHelpFile
     }

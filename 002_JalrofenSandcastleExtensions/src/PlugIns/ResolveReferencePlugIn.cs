@@ -102,8 +102,8 @@ namespace Jalrofen.SandcastleExtensions.PlugIns
         /// </remarks>
         public void Execute(ExecutionContext context)
         {
-            // only for execution point after build components build
-            if ((context.BuildStep != BuildStep.ExtractingHtmlInformation) && (context.Behavior != ExecutionBehaviors.After))
+            // only for execution point after the custom configurations are merged
+            if ((context.BuildStep != BuildStep.MergeCustomConfigs) && (context.Behavior != ExecutionBehaviors.After))
             {
                 context.Executed = false;
                 return;
@@ -160,9 +160,9 @@ namespace Jalrofen.SandcastleExtensions.PlugIns
                 if (_executionPoints == null)
                 {
                     _executionPoints = new ExecutionPointCollection();
-                    // The generated build configuration is edited after the HTML information
-                    // extraction step.
-                    _executionPoints.Add(new ExecutionPoint(BuildStep.ExtractingHtmlInformation, ExecutionBehaviors.After));
+                    // The generated build configuration is edited after the custom configurations
+                    // are merged, before the build assembler reads it to build the topics.
+                    _executionPoints.Add(new ExecutionPoint(BuildStep.MergeCustomConfigs, ExecutionBehaviors.After));
 
                 }
 
