@@ -32,9 +32,9 @@ namespace Jalrofen.SandcastleExtensions.Components {
         }
 
         public override void Apply(XmlDocument document, String key) {
-            XmlNamespaceManager ndm = new XmlNamespaceManager(document.NameTable);
-            ndm.AddNamespace("mshelp", "http://msdn.microsoft.com/mshelp");
-            XmlNodeList links = document.SelectNodes("//mshelp:link", ndm);
+            XmlNamespaceManager namespaceManager = new XmlNamespaceManager(document.NameTable);
+            namespaceManager.AddNamespace("mshelp", "http://msdn.microsoft.com/mshelp");
+            XmlNodeList links = document.SelectNodes("//mshelp:link", namespaceManager);
             WriteMessage(MessageLevel.Info, String.Format("{0} link nodes found", links.Count));
             
             foreach (XmlNode link in links) {
@@ -42,9 +42,8 @@ namespace Jalrofen.SandcastleExtensions.Components {
                 if (attr != null && !String.IsNullOrEmpty(attr.Value)) {
                     // The first two characters of the keyword are skipped; only the rest is
                     // treated as the code namespace.
-                    String sub = attr.Value.Substring(2);
-                    if (!String.IsNullOrEmpty(sub)) {
-                        String ns = sub;
+                    String ns = attr.Value.Substring(2);
+                    if (!String.IsNullOrEmpty(ns)) {
                         XmlAttribute namespaceAttr = null;
                         // Checks the whole remainder first, then drops one trailing dot segment at
                         // a time, so the longest configured namespace wins. For "A.B.C" it tries
