@@ -74,8 +74,7 @@ namespace Jalrofen.SandcastleExtensions.PlugIns
                 // ProductVersion must parse as major.minor[.build[.revision]], or the Version
                 // constructor throws.
                 FileVersionInfo fileVersionInfo = FileVersionInfo.GetVersionInfo(assembly.Location);                
-                Version v = new Version(fileVersionInfo.ProductVersion);
-                return v;
+                return new Version(fileVersionInfo.ProductVersion);
             }
         }
 
@@ -196,7 +195,7 @@ namespace Jalrofen.SandcastleExtensions.PlugIns
         }
         #endregion
 
-        #region Privae members for plugin
+        #region Private members for plugin
 
         ///XML stylesheet transformation
         private void ApplyTransformation(string inputFileName, string outputFileName)

@@ -86,8 +86,7 @@ namespace Jalrofen.SandcastleExtensions.PlugIns
             {
                 Assembly assembly = Assembly.GetExecutingAssembly();
                 FileVersionInfo fileVersionInfo = FileVersionInfo.GetVersionInfo(assembly.Location);                
-                Version v = new Version(fileVersionInfo.ProductVersion);
-                return v;
+                return new Version(fileVersionInfo.ProductVersion);
             }
         }
 

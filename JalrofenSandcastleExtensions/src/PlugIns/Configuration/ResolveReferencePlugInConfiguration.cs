@@ -7,7 +7,7 @@ namespace Jalrofen.SandcastleExtensions.PlugIns.Configuration
     [XmlRoot("configuration", Namespace = "")]
     public class ResolveReferencePlugInConfiguration : PlugInConfigurationBase
     {
-        #region Col_Ext
+        #region DataMembers
         /// <summary>
         /// Created at construction so Targets is never null; on load XmlSerializer adds items into
         /// this same collection through the read-only property.

@@ -77,10 +77,9 @@ namespace Jalrofen.SandcastleExtensions.PlugIns.Configuration
         {
             get
             {
-                string bd = BaseDir;
                 // E.g. BaseDir "C:\refs" and Files "*.xml" give "C:\refs\*.xml"; with no BaseDir
                 // only Files is shown.
-                return (string.IsNullOrEmpty(bd)) ? Files : BaseDir + "\\" + Files;                
+                return (string.IsNullOrEmpty(BaseDir)) ? Files : BaseDir + "\\" + Files;                
             }
         }
         #endregion
